@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class PlayerInventory : MonoBehaviour
+{
+
+    [SerializeField] public System.Collections.Generic.List<GameObject> inventory;
+    // Start is called before the first frame update
+    void Start()
+    {
+        inventory = new System.Collections.Generic.List<GameObject>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void RemoveFromList(GameObject item)
+    {
+        GameObject TBDobject = null;
+        foreach (GameObject inventories in inventory)
+        {
+            if (inventories == item)
+            {
+                TBDobject = inventories;
+            }
+        }
+        inventory.Remove(TBDobject);
+    }
+}

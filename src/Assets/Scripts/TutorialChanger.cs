@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.InputSystem;
+
+public class TutorialChanger : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject Pad;
+
+    [SerializeField]
+    private GameObject Keyboard;
+
+    private PlayerInput PL;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        PL = GetComponent<PlayerInput>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        string control = PL.currentControlScheme;
+
+        switch (control)
+        {
+            case "Gamepad":
+                Pad.SetActive(true);
+                Keyboard.SetActive(false);
+                break;
+            case "Pc-Mouse":
+                Keyboard.SetActive(true);
+                Pad.SetActive(false);
+                break;
+        }
+
+    }
+}
