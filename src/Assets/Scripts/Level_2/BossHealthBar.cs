@@ -26,6 +26,6 @@ public class BossHealthBar : MonoBehaviour
     }
     public void DestroyItself()
     {
-
+        Destroy(gameObject);
     }
 }
