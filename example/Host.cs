@@ -79,6 +79,7 @@ public static class Host
     {
         null => "null",
         string s => s,
+        Object o => o.name,
         IDictionary d => string.Join(" ", d.Keys.Cast<object>().Select(k => $"{k}={d[k]}")),
         IEnumerable e => "[" + string.Join(", ", e.Cast<object>().Select(Text)) + "]",
         _ => value.ToString(),
@@ -86,7 +87,7 @@ public static class Host
 
     static void Show(GameObject g)
     {
-        Console.WriteLine($"{g.name} [{g.tag}] active {g.activeInHierarchy} position {g.transform.position}");
+        Console.WriteLine($"{g.name} [{g.tag}] active {g.activeInHierarchy} position {g.transform.position} scale {g.transform.localScale} right {g.transform.right}");
         foreach (var c in g.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             var members = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Select(f => (f.Name, f.GetValue(c)))

@@ -148,10 +148,10 @@ public static class Scenes
         Add<FirstSelectedEvent>(container, f => { f.eventSystem = events; f.pauseButton = resume; f.dieButton = die; });
     }
 
-    // el HUD de objetivos pasa de escena en escena; se pone donde aún no está
-    static void ObjectiveHUD()
+    // el HUD de objetivos es de LVL1 y pasa de escena en escena; las demás lo ponen si aún no está
+    static void ObjectiveHUD(bool own = false)
     {
-        if (objectiveHUD != null) return;
+        if (objectiveHUD != null && !own) return;
         objectiveHUD = Obj("ObjectiveHUD", tag: "objectiveHUD");
         Add<ObjectiveHUDController>(objectiveHUD, o =>
         {
@@ -268,7 +268,7 @@ public static class Scenes
         var player = Player(gm, "outside");
         Add<TutorialChanger>(player, t => { Set(t, "Pad", Obj("HintPad", 0, 4)); Set(t, "Keyboard", Obj("HintKeyboard", 0, 4)); });
         Canvases();
-        ObjectiveHUD();
+        ObjectiveHUD(true);
         Music("Level1Background", "MainMenuBackground");
         Floor(30, 0, 120);
         Floor(17, 5, 14);
@@ -285,10 +285,10 @@ public static class Scenes
         Add<Tilemap>(paths);
         Add<TilemapRenderer>(paths, r => r.enabled = false);
         Zone("LimitL", 30, 0.5f, "guardLimit");
-        Guard(33);
-        Door("DoorG", 38, "normalDoor");
-        Zone("LimitR", 42, 0.5f, "guardLimit");
-        var wall = Obj("Wall", 43.5f, 2);
+        Guard(32);
+        Door("DoorG", 40, "normalDoor");
+        Zone("LimitR", 44, 0.5f, "guardLimit");
+        var wall = Obj("Wall", 45.5f, 2);
         wall.layer = Walls;
         Box(wall, 1, 3, false);
         SecurityCamera("CamS", 50, "staticCamera");
@@ -364,6 +364,7 @@ public static class Scenes
         var player = Player(gm, "fighting");
         Canvases();
         ObjectiveHUD();
+        Music("Boss0Background", "Level1Background");
         Floor(6, 0, 40);
         var boss = Boss("Scream", "BossScream", 12, player, "secondLevelPaint");
         Add<BossLVL1>(boss.gameObject, b => b.anim = boss.anim);
@@ -383,6 +384,7 @@ public static class Scenes
         var player = Player(gm, "fighting");
         Canvases();
         ObjectiveHUD();
+        Music("Boss1Background", "Level2Background");
         Floor(6, 0, 60);
         Add<Water>(Zone("Water", -8, 3));
         var platforms = new[] { 4f, 8f }.Select(x =>
