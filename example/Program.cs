@@ -10,7 +10,7 @@ for (string line; !Host.quit && (line = Console.ReadLine()) != null;)
     {
         Host.Execute(line);
     }
-    catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
+    catch (Exception e)
     {
         Console.WriteLine("? " + e.Message);
     }
