@@ -161,9 +161,14 @@ public static class Scenes
         Add<DisableOutOfLevels>(Obj("LevelObjectives", parent: objectiveHUD));
     }
 
-    static void Music(string sound, string stop)
+    // lo que tienen todas las escenas con el jugador: managers, jugador, canvases, HUD de objetivos y música
+    static GameObject PlayerScene(string status, string music, string stopped, bool ownHUD = false)
     {
-        Add<PlaySound>(Obj("Music"), p => { p.sound = new[] { sound }; p.soundToStop = stop; });
+        var player = Player(Managers(), status);
+        Canvases();
+        ObjectiveHUD(ownHUD);
+        Add<PlaySound>(Obj("Music"), p => { p.sound = new[] { music }; p.soundToStop = stopped; });
+        return player;
     }
 
     static void FollowCamera(GameObject player, float objectiveX)
@@ -264,12 +269,8 @@ public static class Scenes
 
     static void LVL1()
     {
-        var gm = Managers();
-        var player = Player(gm, "outside");
+        var player = PlayerScene("outside", "Level1Background", "MainMenuBackground", true);
         Add<TutorialChanger>(player, t => { Set(t, "Pad", Obj("HintPad", 0, 4)); Set(t, "Keyboard", Obj("HintKeyboard", 0, 4)); });
-        Canvases();
-        ObjectiveHUD(true);
-        Music("Level1Background", "MainMenuBackground");
         Floor(30, 0, 120);
         Floor(17, 5, 14);
         Key("KeyDoorA", 4);
@@ -303,11 +304,7 @@ public static class Scenes
 
     static void LVL2()
     {
-        var gm = Managers();
-        var player = Player(gm, "outside");
-        Canvases();
-        ObjectiveHUD();
-        Music("Level2Background", "Boss0Background");
+        var player = PlayerScene("outside", "Level2Background", "Boss0Background");
         Floor(10, 0, 60);
         SecurityCamera("CamM", 10, "animatedCamera");
         Painting("SecondBossPainting", 20, "secondBossPaint");
@@ -360,11 +357,7 @@ public static class Scenes
 
     static void BossLVL1()
     {
-        var gm = Managers();
-        var player = Player(gm, "fighting");
-        Canvases();
-        ObjectiveHUD();
-        Music("Boss0Background", "Level1Background");
+        var player = PlayerScene("fighting", "Boss0Background", "Level1Background");
         Floor(6, 0, 40);
         var boss = Boss("Scream", "BossScream", 12, player, "secondLevelPaint");
         Add<BossLVL1>(boss.gameObject, b => b.anim = boss.anim);
@@ -380,11 +373,7 @@ public static class Scenes
 
     static void BossLVL2()
     {
-        var gm = Managers();
-        var player = Player(gm, "fighting");
-        Canvases();
-        ObjectiveHUD();
-        Music("Boss1Background", "Level2Background");
+        var player = PlayerScene("fighting", "Boss1Background", "Level2Background");
         Floor(6, 0, 60);
         Add<Water>(Zone("Water", -8, 3));
         var platforms = new[] { 4f, 8f }.Select(x =>

@@ -9,7 +9,6 @@ namespace UnityEngine
         T Get<T>(string name) => parameters.TryGetValue(name, out var v) ? (T)v : default;
         public bool GetBool(string name) => Get<bool>(name);
         public void SetBool(string name, bool value) => parameters[name] = value;
-        public float GetFloat(string name) => Get<float>(name);
         public void SetFloat(string name, float value) => parameters[name] = value;
         public int GetInteger(string name) => Get<int>(name);
         public void SetInteger(string name, int value) => parameters[name] = value;

@@ -20,7 +20,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
         public override int GetHashCode() => id;
-        public override string ToString() => name;
 
         public static void Destroy(Object obj)
         {
@@ -79,7 +78,7 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         public int layer;
-        public bool activeSelf = true;
+        public bool activeSelf { get; internal set; } = true;
         internal bool kept;
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
@@ -141,7 +140,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
@@ -165,8 +164,8 @@ namespace UnityEngine
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         internal Vector3 localEuler;
-        public Vector3 localPosition;
-        public Vector3 localScale = Vector3.one;
+        internal Vector3 localPosition;
+        public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
         {

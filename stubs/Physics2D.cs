@@ -46,7 +46,7 @@ namespace UnityEngine
 
     public struct RaycastHit2D
     {
-        public Collider2D collider;
+        internal Collider2D collider;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 

@@ -153,13 +153,21 @@ public class RuleTests : GameTest
         Assert.Equal(loaded, Scene);
     }
 
-    [Fact]
-    public void WandererAttacksThenGoesBackToIdle()
+    // el jefe sale de Idle hacia el estado que marcan sus contadores
+    static BossLVL2 Wanderer(bool attacking)
     {
         Start("BossLVL2");
         var boss = BossLVL2.Instance;
         boss.currentIdleTime = 0;
-        boss.currentAttackingTime = 4;
+        if (attacking) boss.currentAttackingTime = 4;
+        else boss.currentDeffendingTime = 3;
+        return boss;
+    }
+
+    [Fact]
+    public void WandererAttacksThenGoesBackToIdle()
+    {
+        var boss = Wanderer(true);
         Do("run 2.7");
         Assert.Equal(BossLVL2.State.Attacking, boss.state);
         Assert.True(Playing("BulletBoss1") && Get<Animator>("Wanderer").GetBool("Attack"));
@@ -172,10 +180,7 @@ public class RuleTests : GameTest
     [Fact]
     public void WandererDefendsWithTheBarrierAndExplosions()
     {
-        Start("BossLVL2");
-        var boss = BossLVL2.Instance;
-        boss.currentIdleTime = 0;
-        boss.currentDeffendingTime = 3;
+        var boss = Wanderer(false);
         Do("run 0.1");
         Assert.Equal(BossLVL2.State.Defending, boss.state);
         Assert.True(Get<Animator>("Barrier").GetBool("On"));
