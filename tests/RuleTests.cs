@@ -205,6 +205,10 @@ public class RuleTests : GameTest
         Assert.Equal(4, Health);
         Do("run 0.3");
         Assert.Equal(3, Health);
+        Do("run 1.8");
+        Assert.Equal(3, Health);
+        Do("run 0.3");
+        Assert.Equal(2, Health);
     }
 
     [Fact]
@@ -220,6 +224,19 @@ public class RuleTests : GameTest
         Do("input Attack", "run 0.3");
         Assert.Equal(0, Shots());
         Assert.Equal(1, Get<BossHealthManager>("Scream").healthFraction);
+    }
+
+    [Fact]
+    public void CinematicEndLeadsToLVL1AndTheEndSceneShowsItsCanvas()
+    {
+        Start("Intro");
+        Do("call Cinematic EndCinematic", "run 0.1");
+        Assert.Equal("LVL1", Scene);
+        Start("GG");
+        Assert.True(Playing("FinalSong"));
+        Assert.False(Find("EndCanvas").activeSelf);
+        Do("set End CanvasEndEnabled.EndAviable true", "run 0.1");
+        Assert.True(Find("EndCanvas").activeSelf);
     }
 
     [Fact]
