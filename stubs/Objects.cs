@@ -8,7 +8,7 @@ namespace UnityEngine
     public class Object
     {
         static int count;
-        internal readonly int id = ++count;
+        internal int id = ++count;
         internal bool destroyed;
         string objectName;
 
@@ -20,6 +20,14 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
         public override int GetHashCode() => id;
+
+        // una copia es otro objeto, con su propio id
+        internal Object Clone()
+        {
+            var copy = (Object)MemberwiseClone();
+            copy.id = ++count;
+            return copy;
+        }
 
         public static void Destroy(Object obj)
         {
@@ -54,7 +62,7 @@ namespace UnityEngine
             copy.transform.localEuler = source.transform.localEuler;
             foreach (var c in source.components.Skip(1))
             {
-                var k = (Component)c.MemberwiseClone();
+                var k = (Component)c.Clone();
                 k.gameObject = copy;
                 if (k is MonoBehaviour m) m.awoken = m.started = false;
                 copy.components.Add(k);
