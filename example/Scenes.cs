@@ -91,7 +91,7 @@ public static class Scenes
         return gm;
     }
 
-    static GameObject Player(GameManager gm, string status, string scheme = "Pc-Mouse")
+    static GameObject Player(GameManager gm, string status)
     {
         var p = Obj("Player", 0, 1.5f, "Player");
         gm.player = p;
@@ -99,7 +99,7 @@ public static class Scenes
         Box(p, 1, 2, false);
         Add<SpriteRenderer>(p, s => s.material = new Material { name = "Default" });
         Add<Animator>(p);
-        Add<PlayerInput>(p, i => i.currentControlScheme = scheme);
+        Add<PlayerInput>(p, i => i.currentControlScheme = "Pc-Mouse");
         var dust = Add<ParticleSystem>(Obj("Dust", 0, 0.5f, parent: p));
         var gun = Obj("Gun", 0.5f, 1.5f, parent: p, active: false);
         var bullet = Obj("Bullet", tag: "RobertBullet", parent: prefabs);
