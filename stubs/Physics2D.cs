@@ -55,8 +55,7 @@ namespace UnityEngine
         const float gravity = 9.81f;
         static Dictionary<(int, int), (Collider2D a, Collider2D b)> contacts = new Dictionary<(int, int), (Collider2D, Collider2D)>();
 
-        static List<Collider2D> Colliders() =>
-            Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
+        static List<Collider2D> Colliders() => Engine.Active<Collider2D>().Where(c => c.enabled).ToList();
 
         static bool Overlap(Bounds a, Bounds b) =>
             a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y;
@@ -65,15 +64,16 @@ namespace UnityEngine
         {
             float dt = Time.fixedDeltaTime;
             var colliders = Colliders();
-            var solids = colliders.Where(c => !c.isTrigger).ToList();
-            foreach (var body in Engine.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList())
+            var owners = colliders.Select(c => c.attachedRigidbody).ToArray();
+            var solids = colliders.Zip(owners).Where(s => !s.First.isTrigger).ToList();
+            foreach (var body in Engine.Active<Rigidbody2D>().ToList())
             {
                 if (body.bodyType == RigidbodyType2D.Static) continue;
                 if (body.bodyType == RigidbodyType2D.Dynamic) body.velocity.y -= gravity * body.gravityScale * dt;
                 var t = body.transform;
                 t.position += new Vector3(body.velocity.x * dt, 0, 0);
                 var own = body.GetComponent<Collider2D>();
-                var others = solids.Where(s => s.attachedRigidbody != body).ToList();
+                var others = solids.Where(s => s.Second != body).Select(s => s.First).ToList();
                 var before = own == null ? others : others.Where(s => Overlap(own.bounds, s.bounds)).ToList();
                 t.position += new Vector3(0, body.velocity.y * dt, 0);
                 // un cuerpo dinámico que cae se apoya sobre un collider sólido
@@ -92,8 +92,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    var ra = a.attachedRigidbody;
-                    if ((ra != null || b.attachedRigidbody != null) && ra != b.attachedRigidbody && Overlap(a.bounds, b.bounds))
+                    if ((owners[i] != null || owners[j] != null) && owners[i] != owners[j] && Overlap(a.bounds, b.bounds))
                         now[(a.id, b.id)] = (a, b);
                 }
             foreach (var (key, (a, b)) in now)
