@@ -20,6 +20,7 @@ public static class Host
         Time.timeScale = 1;
         SceneManager.LoadScene(scene);
         Engine.Frame();
+        Engine.Frame(); // the scene's first frame runs before any input, as in Unity
     }
 
     public static GameObject Find(string name) =>

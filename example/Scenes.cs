@@ -222,9 +222,9 @@ public static class Scenes
         Add<SwitchCamera>(lever, s => { s.camera = collider; s.cameraMovement = moving; s.door = door; s.interactSprite = Art("switch_highlight"); });
     }
 
-    static void Guard(float x)
+    static void Guard(string name, string tag, float x)
     {
-        var guard = Obj("Guard", x, 1.5f, "GuardBoy");
+        var guard = Obj(name, x, 1.5f, tag);
         Add<Rigidbody2D>(guard);
         Box(guard, 1, 2, false);
         Add<Animator>(guard);
@@ -286,12 +286,12 @@ public static class Scenes
         Add<Tilemap>(paths);
         Add<TilemapRenderer>(paths, r => r.enabled = false);
         Zone("LimitL", 30, 0.5f, "guardLimit");
-        Guard(32);
+        Guard("Guard", "GuardBoy", 32);
         Door("DoorG", 40, "normalDoor");
         Zone("LimitR", 44, 0.5f, "guardLimit");
         var wall = Obj("Wall", 45.5f, 2);
         wall.layer = Walls;
-        Box(wall, 1, 3, false);
+        Box(wall, 1, 3, true);
         SecurityCamera("CamS", 50, "staticCamera");
         SecurityCamera("CamD", 58, "doorCamera", Door("DoorC", 61, "normalDoor"));
         Add<AlertOn>(Zone("AlertZone", 66, 4));
@@ -308,6 +308,9 @@ public static class Scenes
         Floor(10, 0, 60);
         SecurityCamera("CamM", 10, "animatedCamera");
         Painting("SecondBossPainting", 20, "secondBossPaint");
+        Zone("LimitL", 26, 0.5f, "guardLimit");
+        Guard("GuardGirl", "GuardGirl", 28);
+        Zone("LimitR", 36, 0.5f, "guardLimit");
         FollowCamera(player, 20);
     }
 
@@ -382,7 +385,7 @@ public static class Scenes
             Box(platform, 3, 1, true);
             Add<Animator>(platform);
             Add<MovingPlattform>(platform, m => m.player = player);
-            var top = Obj("PlatformTop" + x, x, 2.25f, parent: platform);
+            var top = Obj("PlatformTop" + x, x, 2.8f, parent: platform);
             top.layer = Tiles;
             Box(top, 3, 0.5f, false);
             return platform;

@@ -35,7 +35,12 @@ namespace UnityEngine.SceneManagement
         internal static Scene active;
         internal static string pending;
         public static Scene GetActiveScene() => active;
-        public static void LoadScene(string sceneName) => pending = sceneName;
+        // una escena que no existe no se carga: se avisa y la escena actual sigue
+        public static void LoadScene(string sceneName)
+        {
+            if (sceneBuilders.ContainsKey(sceneName)) pending = sceneName;
+            else Debug.Log($"Scene '{sceneName}' couldn't be loaded: no scene has that name");
+        }
     }
 }
 

@@ -71,13 +71,21 @@ namespace UnityEngine
                 if (body.bodyType == RigidbodyType2D.Static) continue;
                 if (body.bodyType == RigidbodyType2D.Dynamic) body.velocity.y -= gravity * body.gravityScale * dt;
                 var t = body.transform;
-                t.position += new Vector3(body.velocity.x * dt, 0, 0);
                 var own = body.GetComponent<Collider2D>();
                 var others = solids.Where(s => s.Second != body).Select(s => s.First).ToList();
-                var before = own == null ? others : others.Where(s => Overlap(own.bounds, s.bounds)).ToList();
+                bool solid = body.bodyType == RigidbodyType2D.Dynamic && own != null && !own.isTrigger;
+                List<Collider2D> Touching() => own == null ? others : others.Where(s => Overlap(own.bounds, s.bounds)).ToList();
+                var touching = Touching();
+                t.position += new Vector3(body.velocity.x * dt, 0, 0);
+                // un cuerpo dinámico que choca de lado con un collider sólido se queda tocándolo
+                if (solid && body.velocity.x != 0)
+                    foreach (var wall in others.Except(touching))
+                        if (Overlap(own.bounds, wall.bounds))
+                            t.position += new Vector3(body.velocity.x > 0 ? wall.bounds.min.x - own.bounds.max.x : wall.bounds.max.x - own.bounds.min.x, 0, 0);
+                var before = Touching();
                 t.position += new Vector3(0, body.velocity.y * dt, 0);
                 // un cuerpo dinámico que cae se apoya sobre un collider sólido
-                if (body.bodyType == RigidbodyType2D.Dynamic && own != null && !own.isTrigger && body.velocity.y < 0)
+                if (solid && body.velocity.y < 0)
                     foreach (var floor in others.Except(before))
                         if (Overlap(own.bounds, floor.bounds))
                         {

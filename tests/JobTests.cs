@@ -42,12 +42,15 @@ public class JobTests : GameTest
     public void Doors()
     {
         Start("LVL1");
-        At(9);
+        Do("input Movement 1 0", "run 5");
+        Assert.Equal(8, PlayerAt.x, 1);
         var door = Find("DoorN");
         Assert.Equal("door_highlight", door.GetComponent<SpriteRenderer>().sprite.name);
         Interact();
         Assert.True(door.GetComponent<Animator>().GetBool("isOpened") && Playing("OpenDoor"));
         Assert.False(door.GetComponent<BoxCollider2D>().enabled);
+        Do("run 1", "input Movement 0 0");
+        Assert.True(PlayerAt.x > 10);
         Interact();
         Assert.False(door.GetComponent<Animator>().GetBool("isOpened"));
         Assert.True(door.GetComponent<BoxCollider2D>().enabled && Playing("CloseDoor"));
@@ -225,7 +228,7 @@ public class JobTests : GameTest
         Assert.Equal(BossLVL2.State.Idle, BossLVL2.Instance.state);
         Do("run 3");
         Assert.NotEqual(BossLVL2.State.Idle, BossLVL2.Instance.state);
-        At(4, 3.5f);
+        At(4, 4.1f);
         var platform = Find("Platform4");
         Assert.Same(platform.transform, Player.transform.parent);
         Do("set Platform4 Transform.position 5,3,0");

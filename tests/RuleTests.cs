@@ -56,6 +56,15 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void GuardGirlHasHerOwnSuspicionSound()
+    {
+        Start("LVL2");
+        At(31);
+        Assert.True(Playing("Guard_Suspicion_Girl") && Anim.GetBool("isCaught"));
+        Assert.False(Playing("Guard_suspicion"));
+    }
+
+    [Fact]
     public void CaughtPlayerCannotEnterAPainting()
     {
         Start("LVL1");
