@@ -111,7 +111,7 @@ public static class Scenes
         var guard = Obj("BulletGuard", parent: bullet);
         Box(guard, 0.5f, 0.5f, true);
         Add<DestroyProjectileOnCollision>(guard, d => d.projectile = bullet);
-        Add<Weapon>(gun, w => { w.projectile = bullet; w.shotPoint = Obj("ShotPoint", 1, 1.5f, parent: gun).transform; });
+        Add<Weapon>(gun, w => { w.shotCooldown = 0.25f; w.projectile = bullet; w.shotPoint = Obj("ShotPoint", 1, 1.5f, parent: gun).transform; });
         Add<Movement>(p, m =>
         {
             m.gun = gun;
@@ -369,7 +369,7 @@ public static class Scenes
         {
             s.shotCooldown = 2;
             s.shotPoint = new List<Transform> { Point("ShotLow", 11, 1.5f, shots), Point("ShotHigh", 11, 2.2f, shots) };
-            s.Projectiles = new List<GameObject> { Shot("LittleScream", "littleScream", 500), Shot("BigScream", "bigScream", 500) };
+            s.Projectiles = new List<GameObject> { Shot("LittleScream", "littleScream", 10), Shot("BigScream", "bigScream", 10) };
         });
         BossHUD(boss);
     }
@@ -404,7 +404,7 @@ public static class Scenes
             s.shotCooldown = 1.5f;
             s.explosionCooldown = 2;
             s.AlertSign = Obj("BossAlert", 14, 5, parent: boss.gameObject);
-            s.Projectiles = new List<GameObject> { Shot("BossBullet", "bulletBossLv1", 500) };
+            s.Projectiles = new List<GameObject> { Shot("BossBullet", "bulletBossLv1", 10) };
             s.Explosions = new List<GameObject> { explosion };
             s.shotPoint = new[] { 1.5f, 2.2f, 1.2f, 2f }.Select((y, i) => Point("Shot" + i, 13, y, shots)).ToList();
             s.plattformPoint = new List<Transform> { Point("Blast0", 4, 3.5f, platforms[0]), Point("Blast1", 8, 3.5f, platforms[1]), Point("Blast2", 1, 1.5f, shots) };

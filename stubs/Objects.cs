@@ -120,12 +120,14 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public T GetComponentInChildren<T>()
+        // sin includeInactive solo cuentan los objetos activos, este incluido
+        public T GetComponentInChildren<T>(bool includeInactive = false)
         {
+            if (!includeInactive && !activeInHierarchy) return default;
             var own = GetComponent<T>();
             if (own != null) return own;
             foreach (var child in transform.children)
-                if (child.gameObject.activeSelf && child.gameObject.GetComponentInChildren<T>() is T found) return found;
+                if (child.gameObject.GetComponentInChildren<T>(includeInactive) is T found) return found;
             return default;
         }
 
@@ -151,7 +153,7 @@ namespace UnityEngine
         public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public bool CompareTag(string t) => gameObject.CompareTag(t);
     }
 

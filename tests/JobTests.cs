@@ -168,6 +168,10 @@ public class JobTests : GameTest
         Do("call Player finishHandsUp", "run 0.1");
         Assert.Equal(new Vector3(6, 1.5f, 0), PlayerAt);
         Assert.False(Anim.GetBool("isCaught") || Get<BoxCollider2D>("Player").isTrigger);
+        SceneLoader.instance.sceneIsLoaded = true;
+        At(3);
+        Assert.Equal(new Vector3(6, 1.5f, 0), PlayerAt);
+        Assert.Equal(new Vector3(3, 1.5f, 0), Player.savedTransform);
         Do("input Movement 1 0");
         Assert.Equal(2, Player.axisX.x);
     }
@@ -193,6 +197,8 @@ public class JobTests : GameTest
         Do("input Movement -1 0", "run 0.1", "input Movement 0 0", "input Attack", "run 0.1");
         var shot = Find("Bullet(Clone)");
         Assert.True(Playing("PlayerShot"));
+        Do("input Attack", "run 0.1");
+        Assert.Single(Resources.FindObjectsOfTypeAll<Projectile>(), p => p.gameObject.activeInHierarchy);
         Assert.Equal(-50, shot.GetComponent<Rigidbody2D>().velocity.x);
         Do("run 1.7");
         Assert.True(shot != null && shot.transform.position.x < -80);
@@ -205,7 +211,7 @@ public class JobTests : GameTest
     {
         Start("BossLVL1");
         Do("run 2");
-        Assert.Contains(Resources.FindObjectsOfTypeAll<enemyProjectile>(), p => p.gameObject.activeInHierarchy);
+        Assert.Contains(Resources.FindObjectsOfTypeAll<enemyProjectile>(), p => p.gameObject.activeInHierarchy && p.rb.velocity.x == -p.speed);
         Do("run 1.5");
         Assert.Equal(4, Health);
         var scream = Find("Scream");
@@ -217,6 +223,8 @@ public class JobTests : GameTest
         Assert.True(Playing("DeathB1") && !Playing("Boss0Background") && Find("Confetti").activeSelf && Find("ExitPainting").activeSelf);
         Assert.True(Get<Animator>("ScreamObjective").GetBool("isScreamDead") && Get<Animator>("Scream").GetBool("isDying"));
         Assert.Throws<System.ArgumentException>(() => Find("BossHealthBar"));
+        Do("input Attack", "run 0.3", "input Attack", "run 0.3");
+        Assert.Equal(1, GameManager.instance.bossKilledCounter);
         Do("call Scream startScreamDeath", "call Scream finishScreamDeath", "run 0.1");
         Assert.True(scream == null);
     }
@@ -225,6 +233,7 @@ public class JobTests : GameTest
     public void WandererBoss()
     {
         Start("BossLVL2");
+        Assert.False(Playing("Boss0Background"));
         Assert.Equal(BossLVL2.State.Idle, BossLVL2.Instance.state);
         Do("run 3");
         Assert.NotEqual(BossLVL2.State.Idle, BossLVL2.Instance.state);

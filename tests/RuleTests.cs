@@ -169,7 +169,7 @@ public class RuleTests : GameTest
         var boss = BossLVL2.Instance;
         boss.currentIdleTime = 0;
         if (attacking) boss.currentAttackingTime = 4;
-        else boss.currentDeffendingTime = 3;
+        else boss.currentDeffendingTime = 7;
         return boss;
     }
 
@@ -193,15 +193,16 @@ public class RuleTests : GameTest
         Do("run 0.1");
         Assert.Equal(BossLVL2.State.Defending, boss.state);
         Assert.True(Get<Animator>("Barrier").GetBool("On"));
-        var explosion = Find("Explosion(Clone)");
         var alert = Find("ExplosionAlert");
-        Assert.StartsWith("Blast", explosion.transform.parent.name);
         Do("run 1.1");
         Assert.True(alert == null);
         Do("run 1");
         Assert.True(Playing("Splash"));
-        Do("run 1");
+        Do("run 5");
         Assert.Equal(BossLVL2.State.Idle, boss.state);
+        // las explosiones siguen el contador: cada tercera en la segunda plataforma, cada cuarta en la tercera
+        var blasts = Resources.FindObjectsOfTypeAll<enemyProjectile>().Where(p => p.CompareTag("bulletExplosion") && p.gameObject.activeInHierarchy);
+        Assert.Equal(new[] { "Blast0", "Blast0", "Blast1", "Blast2" }, blasts.Select(p => p.transform.parent.name));
     }
 
     [Fact]

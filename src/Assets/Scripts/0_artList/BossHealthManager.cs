@@ -34,7 +34,7 @@ public class BossHealthManager : MonoBehaviour
 
         anim.SetFloat("Health", bossCurrentHealth);
 
-        AudioManager.Instance.Play("Boss0Background");
+        if (this.gameObject.tag == "BossScream") AudioManager.Instance.Play("Boss0Background");
     }
 
     public UnityEvent damageRecieved = new UnityEvent();
@@ -56,7 +56,7 @@ public class BossHealthManager : MonoBehaviour
             damageRecieved.Invoke();
         }
 
-        if (bossCurrentHealth <= 0) Die();
+        if (bossCurrentHealth <= 0 && bossCurrentHealth + amount > 0) Die();
     }
 
     private void Die()

@@ -160,7 +160,7 @@ public class Movement : MonoBehaviour
 
             if (sceneIsLoaded)
             {
-                canSavePos = true;
+                canSavePos = false;
             }
         }
 

@@ -6,7 +6,7 @@ public class Weapon : MonoBehaviour
     public GameObject projectile;
     public Transform shotPoint;
     bool attack;
-    float shotCooldown;
+    public float shotCooldown;
     public float currentShotCooldown;
 
     // Update is called once per frame
@@ -16,7 +16,7 @@ public class Weapon : MonoBehaviour
 
         if (currentShotCooldown <= 0 && transform.parent.GetComponent<Movement>().isAttacking && Movement.instance.lastAxisX > 0)
         {
-            shotCooldown = currentShotCooldown;
+            currentShotCooldown = shotCooldown;
             GameObject projectileObj = Instantiate(projectile, shotPoint.position, transform.rotation, transform.parent);
             transform.parent.GetComponent<Movement>().isAttacking = false;
         } //timing of weapon shoot

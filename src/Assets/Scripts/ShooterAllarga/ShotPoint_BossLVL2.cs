@@ -146,11 +146,11 @@ public class ShotPoint_BossLVL2 : MonoBehaviour
         }
         else if (explosionCounter % 4 == 0)
         {
-            currentShotPoint = plattformPoint[2];
+            currentPlattformPoint = plattformPoint[2];
         }
         else
         {
-            currentShotPoint = plattformPoint[0];
+            currentPlattformPoint = plattformPoint[0];
         }
 
         GameObject explodePrefab =

@@ -16,7 +16,7 @@ public class enemyProjectile : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        rb.velocity = Vector2.left * speed * Time.deltaTime;
+        rb.velocity = Vector2.left * speed;
         switch (gameObject.tag)
         {
             case "bigScream":

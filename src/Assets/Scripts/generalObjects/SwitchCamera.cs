@@ -39,7 +39,7 @@ public class SwitchCamera : MonoBehaviour
             {
                 AudioManager.Instance.Play("Switch");
                 //busca la luz entre los hijos de la camara
-                foreach (Transform child in (camera.GetComponentInChildren<Transform>()).gameObject.transform)
+                foreach (Transform child in (camera.GetComponentInChildren<Transform>(true)).gameObject.transform)
                 {
                     if (child.tag == "cameraLight")
                     {
