@@ -40,5 +40,6 @@ public abstract class GameTest
     protected static Animator Anim => Player.anim;
     protected static string Scene => SceneManager.GetActiveScene().name;
     protected static int Health => PlayerHealthManager.Instance.playerCurrentHealth;
+    protected static int Shots() => Resources.FindObjectsOfTypeAll<Projectile>().Count(p => p.gameObject.activeInHierarchy);
     protected static bool Playing(string sound) => AudioManager.Instance.sounds.First(s => s.name == sound).source.isPlaying;
 }

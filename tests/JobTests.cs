@@ -198,7 +198,7 @@ public class JobTests : GameTest
         var shot = Find("Bullet(Clone)");
         Assert.True(Playing("PlayerShot"));
         Do("input Attack", "run 0.1");
-        Assert.Single(Resources.FindObjectsOfTypeAll<Projectile>(), p => p.gameObject.activeInHierarchy);
+        Assert.Equal(1, Shots());
         Assert.Equal(-50, shot.GetComponent<Rigidbody2D>().velocity.x);
         Do("run 1.7");
         Assert.True(shot != null && shot.transform.position.x < -80);

@@ -224,7 +224,6 @@ public class RuleTests : GameTest
     [Fact]
     public void ShotsStopAtTheBarrierAndAtEnemyProjectiles()
     {
-        int Shots() => Resources.FindObjectsOfTypeAll<Projectile>().Count(p => p.gameObject.activeInHierarchy);
         Start("BossLVL2");
         Do("set Barrier BoxCollider2D.enabled true", "input Attack", "run 0.5");
         Assert.Equal(0, Shots());
