@@ -9,20 +9,18 @@ public class TutorialChanger : MonoBehaviour
     [SerializeField]
     private GameObject Keyboard;
 
-    private PlayerInput PL;
+    private PlayerInput playerInput;
 
     // Start is called before the first frame update
     void Start()
     {
-        PL = GetComponent<PlayerInput>();
+        playerInput = GetComponent<PlayerInput>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        string control = PL.currentControlScheme;
-
-        switch (control)
+        switch (playerInput.currentControlScheme)
         {
             case "Gamepad":
                 Pad.SetActive(true);

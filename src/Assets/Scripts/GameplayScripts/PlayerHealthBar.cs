@@ -3,13 +3,13 @@ using UnityEngine.UI;
 
 public class PlayerHealthBar : MonoBehaviour
 {
-    private Animator ator;
+    private Animator anim;
     public int hp;
 
     // Start is called before the first frame update
     void Start()
     {
-        ator = GetComponent<Animator>();
+        anim = GetComponent<Animator>();
         SetValue(5);
     }
 
@@ -20,6 +20,6 @@ public class PlayerHealthBar : MonoBehaviour
 
     public void SetValue(int amount)
     {
-        ator.SetInteger("CurrentHP", amount);
+        anim.SetInteger("CurrentHP", amount);
     }
 }

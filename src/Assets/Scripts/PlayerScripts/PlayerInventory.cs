@@ -18,14 +18,14 @@ public class PlayerInventory : MonoBehaviour
 
     public void RemoveFromList(GameObject item)
     {
-        GameObject TBDobject = null;
-        foreach (GameObject inventories in inventory)
+        GameObject objectToRemove = null;
+        foreach (GameObject inventoryItem in inventory)
         {
-            if (inventories == item)
+            if (inventoryItem == item)
             {
-                TBDobject = inventories;
+                objectToRemove = inventoryItem;
             }
         }
-        inventory.Remove(TBDobject);
+        inventory.Remove(objectToRemove);
     }
 }
