@@ -11,9 +11,9 @@ public class BossHealthManager : MonoBehaviour
 
     public float healthFraction;
 
-    public UnityEngine.GameObject exitPainting;
+    public GameObject exitPainting;
 
-    public UnityEngine.GameObject player;
+    public GameObject player;
 
     public Animator anim;
 

@@ -38,7 +38,7 @@ public class PatrolCollide : MonoBehaviour
     {
         if(collision.gameObject.tag == "Player" && !collision.isTrigger)
         {
-            switch (base.gameObject.transform.parent.tag)
+            switch (gameObject.transform.parent.tag)
             {
                 case "GuardBoy":
                     AudioManager.Instance.Play("Guard_suspicion");

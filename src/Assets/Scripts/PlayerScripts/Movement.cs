@@ -37,7 +37,7 @@ public class Movement : MonoBehaviour
     [SerializeField] public bool isGoingUpstairs;
 
     // Attack && Picture TP
-    public float attack = new float();
+    public float attack;
     public bool isAttacking;
 
     public bool pictureTP;

@@ -1,13 +1,14 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class PlayerInventory : MonoBehaviour
 {
 
-    [SerializeField] public System.Collections.Generic.List<GameObject> inventory;
+    [SerializeField] public List<GameObject> inventory;
     // Start is called before the first frame update
     void Start()
     {
-        inventory = new System.Collections.Generic.List<GameObject>();
+        inventory = new List<GameObject>();
     }
 
     // Update is called once per frame

@@ -14,7 +14,7 @@ public class Projectile : MonoBehaviour
         sprite = GetComponent<SpriteRenderer>();
         if (transform.parent.transform.localScale.x < 0 )
         {
-            rb.velocity = new Vector2(-1f, 0f) * speed;
+            rb.velocity = Vector2.left * speed;
         }
         else
         {

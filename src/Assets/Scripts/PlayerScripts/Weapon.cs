@@ -17,7 +17,7 @@ public class Weapon : MonoBehaviour
         if (currentShotCooldown <= 0 && transform.parent.GetComponent<Movement>().isAttacking && Movement.instance.lastAxisX > 0)
         {
             currentShotCooldown = shotCooldown;
-            GameObject projectileObj = Instantiate(projectile, shotPoint.position, transform.rotation, transform.parent);
+            Instantiate(projectile, shotPoint.position, transform.rotation, transform.parent);
             transform.parent.GetComponent<Movement>().isAttacking = false;
         } //timing of weapon shoot
         else
